@@ -1,9 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Telerik.WinControls.UI;
-using System.Drawing.Text;
-using System.ComponentModel;
 using Telerik.WinForms.Controls.SyntaxEditor.UI.IntelliPrompt.Completion;
 using Telerik.WinForms.SyntaxEditor.Core.Text;
 
@@ -43,7 +39,7 @@ namespace TelerikSyntaxEditorTest
         {
             // Runs on Load, after InitializeComponent has created the editor; the text is set
             // before the taggers are registered.
-            this.radSyntaxEditor1.Document = new Telerik.WinForms.SyntaxEditor.Core.Text.TextDocument(docText);
+            this.radSyntaxEditor1.Document = new TextDocument(docText);
             // Each entry pairs the text offered in the completion list with the short description
             // shown beside it.
             CompletionInfoCollection data = new CompletionInfoCollection();
