@@ -36,8 +36,6 @@ namespace TelerikSyntaxEditorTest
         /// </summary>
         static SeqWordTagger()
         {
-            WordsToClassificationType = new Dictionary<string, ClassificationType>();
-
             foreach (var keyword in Keywords)
             {
                 WordsToClassificationType.Add(keyword, ClassificationTypes.Keyword);
