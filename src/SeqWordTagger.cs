@@ -41,19 +41,19 @@ namespace TelerikSyntaxEditorTest
                 WordsToClassificationType.Add(keyword, ClassificationTypes.Keyword);
             }
 
-            foreach (var keyword in Operators)
+            foreach (var operatorWord in Operators)
             {
-                WordsToClassificationType.Add(keyword, ClassificationTypes.Operator);
+                WordsToClassificationType.Add(operatorWord, ClassificationTypes.Operator);
             }
 
-            foreach (var keyword in Comments)
+            foreach (var comment in Comments)
             {
-                WordsToClassificationType.Add(keyword, ClassificationTypes.Comment);
+                WordsToClassificationType.Add(comment, ClassificationTypes.Comment);
             }
 
-            foreach (var keyword in Preprocessors)
+            foreach (var preprocessor in Preprocessors)
             {
-                WordsToClassificationType.Add(keyword, ClassificationTypes.PreprocessorKeyword);
+                WordsToClassificationType.Add(preprocessor, ClassificationTypes.PreprocessorKeyword);
             }
         }
 
