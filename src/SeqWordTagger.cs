@@ -68,8 +68,7 @@ namespace TelerikSyntaxEditorTest
         /// </summary>
         protected override bool TryGetClassificationType(string word, out ClassificationType classificationType)
         {
-            int result;
-            if (int.TryParse(word, out result))
+            if (int.TryParse(word, out _))
             {
                 classificationType = ClassificationTypes.NumberLiteral;
                 return true;
